@@ -1,0 +1,108 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using Autodesk.AutoCAD.Runtime;
+
+namespace OpenHelp
+{
+    public class OpenHelp : IExtensionApplication
+    {
+        public static int processID = 0;
+        public static string processName;
+        static Process proc = null;
+        public OpenHelp()
+        {
+        }
+
+        // Define the new AutoCAD command "OpenHelp".
+        [CommandMethod("OpenHelp", CommandFlags.Session)]
+        public void OpenHelpCommand()
+        {
+            string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+
+            directoryName = directoryName.ToLower().Replace("tools", "Staff");
+            directoryName = directoryName + "\\ECSOsupport.exe ";
+            if (directoryName.ToLower().StartsWith(@"file:\"))
+            {
+                directoryName = directoryName.ToLower().Replace(@"file:\", "");
+            }
+            try
+            {
+                proc = Process.Start(directoryName, Process.GetCurrentProcess().ProcessName);
+                processID = proc.Id;
+            }
+            catch (System.Exception exception1)
+            {
+                ProjectData.SetProjectError(exception1);
+                System.Exception exception = exception1;
+                Interaction.MsgBox("Unable to launch ECSOsupport from location: " + directoryName + "\n" + exception.Message, MsgBoxStyle.Exclamation, null);
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        public static void AcadQuiting()
+        {
+            try
+            {
+                Process[] processes = Process.GetProcesses();
+                Process process;
+                Process[] processArray = processes;
+                for (int i = 0; i < processArray.Length; i = (checked(i + 1)))
+                {
+                    process = processArray[i];
+                    if (process.Id == (processID))
+                    {
+                        process.Kill();
+                    }
+                }
+            }
+            catch (Autodesk.AutoCAD.Runtime.Exception exception1)
+            {
+                ProjectData.SetProjectError(exception1);
+                Autodesk.AutoCAD.Runtime.Exception exception = exception1;
+
+
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        #region IExtensionApplication Members
+
+        public void Initialize()
+        {
+        }
+
+        public void Terminate()
+        {
+            try
+            {
+                if (proc == null || proc.HasExited)
+                {
+                    return;
+                }
+
+                proc.CloseMainWindow();
+                Thread.Sleep(100);
+
+                if(!proc.HasExited)
+                {
+                    proc.Kill();
+                }
+            }
+            catch (Autodesk.AutoCAD.Runtime.Exception exception1)
+            {
+                ProjectData.SetProjectError(exception1);
+                Autodesk.AutoCAD.Runtime.Exception exception = exception1;
+
+
+                ProjectData.ClearProjectError();
+            }
+        }
+
+        #endregion
+    }
+}
