@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -22,10 +23,10 @@ namespace OpenHelp
         [CommandMethod("OpenHelp", CommandFlags.Session)]
         public void OpenHelpCommand()
         {
-            string directoryName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string directoryName = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
-            directoryName = directoryName.ToLower().Replace("tools", "Staff");
-            directoryName = directoryName + "\\ECSOsupport.exe ";
+            directoryName = Regex.Replace(directoryName, "tools", "Staff", RegexOptions.IgnoreCase);
+            directoryName = Path.Combine(directoryName, "ECSOsupport.exe");
             if (directoryName.ToLower().StartsWith(@"file:\"))
             {
                 directoryName = directoryName.ToLower().Replace(@"file:\", "");
