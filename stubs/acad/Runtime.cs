@@ -22,10 +22,6 @@ namespace Autodesk.AutoCAD.Runtime
         }
     }
 
-    public class Exception : System.Exception
-    {
-    }
-
     static class Host
     {
         static void Main(string[] args)

@@ -55,16 +55,16 @@ namespace OpenHelp
                 for (int i = 0; i < processArray.Length; i = (checked(i + 1)))
                 {
                     process = processArray[i];
-                    if (process.Id == (processID))
+                    if (proc != null && !proc.HasExited && process.Id == (processID))
                     {
                         process.Kill();
                     }
                 }
             }
-            catch (Autodesk.AutoCAD.Runtime.Exception exception1)
+            catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Autodesk.AutoCAD.Runtime.Exception exception = exception1;
+                System.Exception exception = exception1;
 
 
                 ProjectData.ClearProjectError();
@@ -94,10 +94,10 @@ namespace OpenHelp
                     proc.Kill();
                 }
             }
-            catch (Autodesk.AutoCAD.Runtime.Exception exception1)
+            catch (System.Exception exception1)
             {
                 ProjectData.SetProjectError(exception1);
-                Autodesk.AutoCAD.Runtime.Exception exception = exception1;
+                System.Exception exception = exception1;
 
 
                 ProjectData.ClearProjectError();
