@@ -36,10 +36,9 @@ namespace OpenHelp
                 proc = Process.Start(directoryName, Process.GetCurrentProcess().ProcessName);
                 processID = proc.Id;
             }
-            catch (System.Exception exception1)
+            catch (System.Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                System.Exception exception = exception1;
+                ProjectData.SetProjectError(exception);
                 Interaction.MsgBox("Unable to launch ECSOsupport from location: " + directoryName + "\n" + exception.Message, MsgBoxStyle.Exclamation, null);
                 ProjectData.ClearProjectError();
             }
@@ -61,10 +60,9 @@ namespace OpenHelp
                     }
                 }
             }
-            catch (System.Exception exception1)
+            catch (System.Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                System.Exception exception = exception1;
+                ProjectData.SetProjectError(exception);
 
 
                 ProjectData.ClearProjectError();
@@ -94,10 +92,9 @@ namespace OpenHelp
                     proc.Kill();
                 }
             }
-            catch (System.Exception exception1)
+            catch (System.Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                System.Exception exception = exception1;
+                ProjectData.SetProjectError(exception);
 
 
                 ProjectData.ClearProjectError();
