@@ -50,11 +50,10 @@ namespace OpenHelp
             {
                 Process[] processes = Process.GetProcesses();
                 Process process;
-                Process[] processArray = processes;
-                for (int i = 0; i < processArray.Length; i = (checked(i + 1)))
+                for (int i = 0; i < processes.Length; i = (checked(i + 1)))
                 {
-                    process = processArray[i];
-                    if (proc != null && !proc.HasExited && process.Id == (processID))
+                    process = processes[i];
+                    if (proc != null && !proc.HasExited && process.Id == processID)
                     {
                         process.Kill();
                     }
